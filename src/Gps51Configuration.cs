@@ -37,4 +37,9 @@ public class Gps51Options
     /// 登陆类型
     /// </summary>
     public LoginType Type { get; set; }
+
+    /// <summary>
+    /// 服务地址，各调用以 ?action=动作名 附在其后
+    /// </summary>
+    public string BaseUrl { get; set; }
 }

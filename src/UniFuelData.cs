@@ -3,12 +3,7 @@ using System.Net.Http;
 using System.Text.Json;
 using System.Text.Json.Nodes;
 using System.Text.Json.Serialization;
-using RenneVik.Earthwork.Common.Enum;
-using Furion.DataValidation;
-using RenneVik.Earthwork.Core;
 using RenneVik.Earthwork.Gps51;
-using RenneVik.Earthwork.Gps51.BD;
-using RenneVik.Earthwork.Gps51.Model;
 using NetTopologySuite.Algorithm;
 using Newtonsoft.Json;
 
