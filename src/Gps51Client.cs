@@ -104,7 +104,11 @@ public class Gps51Client : IGps51Client
             Validator.ValidateObject(request, new ValidationContext(request), true);
         }
 
-        token ??= (await GetAccessTokenAsync(cancellationToken)).Token;
+        if (token == null)
+        {
+            await GetAccessTokenAsync(cancellationToken);
+        }
+
         return await SendAsync<T>($"{action}&token={Uri.EscapeDataString(token)}", request, cancellationToken);
     }
 
