@@ -197,10 +197,12 @@ public class Gps51Stub
                 continue;
             }
 
-            var distance = list.Max(r => r.TotalDistance) - list.Min(r => r.TotalDistance);
+            var max = list.Max(r => r.TotalDistance);
+            var min = list.Min(r => r.TotalDistance);
+            var distance = max - min;
             records.Add(new MileageDetail
             {
-                StatisticsDay = day.ToString("yyyy-MM-dd"), MaxTotalDistance = list.Max(r => r.TotalDistance), MinTotalDistance = list.Min(r => r.TotalDistance),
+                StatisticsDay = day.ToString("yyyy-MM-dd"), MaxTotalDistance = max, MinTotalDistance = min,
                 TotalDistance = distance, StartTime = list[0].Time.ToOffset(offset).DateTime, EndTime = list[^1].Time.ToOffset(offset).DateTime, TotalAcc = AccSeconds(list),
                 Oilper100Km = distance == 0 ? 0 : Math.Round((list[^1].TotalOil - list[0].TotalOil) * 100000m / distance, 2),
             });
