@@ -65,7 +65,7 @@ public class Gps51Client : IGps51Client
             From = options.From,
             Type = options.Type,
         };
-        Validator.ValidateObject(request, new ValidationContext(request), true);
+        Validate(request);
         var response = await SendAsync<LoginResponse>("login", request, cancellationToken);
         if (!response.IsSuccessful)
         {
@@ -99,17 +99,25 @@ public class Gps51Client : IGps51Client
     /// </summary>
     private async Task<T> CallAsync<T>(string action, IRequest request, CancellationToken cancellationToken)
     {
-        if (request != null)
-        {
-            Validator.ValidateObject(request, new ValidationContext(request), true);
-        }
-
+        Validate(request);
         if (token == null)
         {
             await GetAccessTokenAsync(cancellationToken);
         }
 
         return await SendAsync<T>($"{action}&token={Uri.EscapeDataString(token)}", request, cancellationToken);
+    }
+
+    /// <summary>
+    /// Throws a ValidationException with the message of the first annotation that the request
+    /// fails; a call with no request has nothing to check.
+    /// </summary>
+    private static void Validate(IRequest request)
+    {
+        if (request != null)
+        {
+            Validator.ValidateObject(request, new ValidationContext(request), true);
+        }
     }
 
     private async Task<T> SendAsync<T>(string query, IRequest request, CancellationToken cancellationToken)

@@ -130,11 +130,7 @@ public class Gps51Stub
 
         fence.Id = id ?? ++lastId;
         Fences(group).Add(fence);
-        if (!fenceUuids.ContainsKey(fence.Id))
-        {
-            fenceUuids[fence.Id] = Guid.NewGuid().ToString("N");
-        }
-
+        fenceUuids.TryAdd(fence.Id, Guid.NewGuid().ToString("N"));
         return new GeoFenceResponse
         {
             Record = new GeoFenceResult { Id = fence.Id, CategoryId = fence.CategoryId, Uuid = fenceUuids[fence.Id], Name = fence.Name, Type = fence.Type, UseAs = fence.UseAs, TriggerEvent = fence.TriggerEvent, Creater = creater },
