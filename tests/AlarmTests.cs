@@ -18,6 +18,8 @@ public class AlarmTests
         Assert.Equal("超速报警 进出区域", UniAlarm.ConvertAlarmToStr(SpeedAndArea));
         Assert.Equal("Speed Alarm In Out Area", UniAlarm.ConvertAlarmToStrEn(SpeedAndArea));
         Assert.Equal(SpeedAndArea, UniAlarm.ConvertToJT(alarm));
+        // Bit 63, the sign, lies past the decoded width and leaves the other flags as they are.
+        Assert.Equal("超速报警 进出区域", UniAlarm.ConvertAlarmToStr(long.MinValue | SpeedAndArea));
     }
 
     [Fact]

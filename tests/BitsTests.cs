@@ -10,9 +10,11 @@ public class BitsTests
     {
         Assert.Equal(5, Bits.BitsToInt([true, false, true]));
         Assert.Equal(0, Bits.BitsToInt([]));
+        Assert.Equal(int.MinValue, Bits.BitsToInt(Bits.StrToBits("1" + new string('0', 31))));
         Assert.Equal(4294967295, Bits.BitsToUInt(Enumerable.Repeat(true, 32).ToArray()));
         Assert.Equal(129, Bits.BitsToUByte(Bits.StrToBits("10000001")));
         Assert.Equal(long.MaxValue, Bits.BitsToULong(Enumerable.Repeat(true, 63).ToArray()));
+        Assert.Equal(long.MinValue, Bits.BitsStrToLong("1" + new string('0', 63)));
         Assert.Equal(-2, Bits.BitsTwoComplement(Bits.StrToBits("1110")));
         Assert.Equal(6, Bits.BitsTwoComplement(Bits.StrToBits("0110")));
     }
@@ -21,6 +23,10 @@ public class BitsTests
     public void NumbersBecomeBitsOfTheGivenLength()
     {
         Assert.Equal("0101", Bits.LongToBitsStr(21, 4));
+        Assert.Equal("1110", Bits.LongToBitsStr(-2, 4));
+        Assert.Equal("1110", Bits.BitsToStr(Bits.IntToBits(-2, 4)));
+        Assert.Equal("1110", Bits.BitsToStr(Bits.UnsignedIntToBits(-2, 4)));
+        Assert.Equal("11111110", Bits.ByteToStr(-2));
         Assert.Equal("1010", Bits.BitsToStr(Bits.ByteToBits(0x0A, 4)));
         Assert.Equal("00001010", Bits.BitsToStr(Bits.IntToBits(10, 8)));
         Assert.Equal("11111111111111111111111111111111", Bits.BitsToStr(Bits.UnsignedIntToBits(uint.MaxValue, 32)));

@@ -64,6 +64,13 @@ public class GeometryTests
     }
 
     [Fact]
+    public void APointAtZeroWithNoZOrMIsAFailedReading()
+    {
+        Assert.True(new System.Point(0, 0).IsEmpty());
+        Assert.False(new System.Point(0, 0, 0, 0).IsEmpty());
+    }
+
+    [Fact]
     public void PointsSortByXThenYThenZThenM()
     {
         System.Point[] points = [new(1, 1, 1, 2), new(1, 1, 1), new(1, 1), new(0, 5), new(1, 0), new(1, 1, 1, 1)];

@@ -172,9 +172,8 @@ public class Point : Point<System.Double>, IGeometry, RenneVik.IEntity
     /// <returns>True if this point's x or y coordinate are empty</returns>
     public override bool IsEmpty()
     {
-        // Requires NaN Z and M. Null Z or M reads as 0.0, so a point built with (0,0) and no Z or
-        // M does not count as empty.
-        return X == 0.0D && Y == 0.0D && Double.IsNaN(Z.GetValueOrDefault()) && Double.IsNaN(M.GetValueOrDefault());
+        // A null Z or M reads as NaN, so a point built with (0,0) and no Z or M counts as empty.
+        return X == 0.0D && Y == 0.0D && Double.IsNaN(Z.GetValueOrDefault(Double.NaN)) && Double.IsNaN(M.GetValueOrDefault(Double.NaN));
     }
 
     /// <summary>

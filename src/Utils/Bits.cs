@@ -25,7 +25,7 @@ public static class Bits
         var result = 0;
         for (var i = 0; i < bits.Length; ++i)
             if (bits[i])
-                result += (int)Math.Pow(2, bits.Length - i - 1);
+                result += (int)(long)Math.Pow(2, bits.Length - i - 1);
         return result;
     }
 
@@ -98,7 +98,7 @@ public static class Bits
         {
             if (bits[i])
             {
-                long p = (long)BigInteger.Pow(base2Pow, (bits.Length - i - 1));
+                long p = (long)(ulong)BigInteger.Pow(base2Pow, (bits.Length - i - 1));
                 result += p;
             }
         }
@@ -289,7 +289,7 @@ public static class Bits
         for (int i = 0; i < length; i++)
         {
             result[length - 1 - i] = (inVal % 2 != 0);
-            inVal /= 2;
+            inVal >>= 1;
         }
         return result;
     }
@@ -303,7 +303,7 @@ public static class Bits
         for (int i = 0; i < length; i++)
         {
             result[length - 1 - i] = (inVal % 2 != 0);
-            inVal /= 2;
+            inVal >>= 1;
         }
         return result;
     }
@@ -323,8 +323,8 @@ public static class Bits
         bool[] result = new bool[length];
         for (int i = 0; i < length; i++)
         {
-            result[length - 1 - i] = (inVal % 2) == 1;
-            inVal /= 2;
+            result[length - 1 - i] = (inVal % 2) != 0;
+            inVal >>= 1;
         }
         return result;
     }
@@ -404,7 +404,7 @@ public static class Bits
         for (int i = 7; i > -1; i--)
         {
             result[i] = (inVal % 2 != 0);
-            inVal /= 2;
+            inVal >>= 1;
         }
         return result;
     }
