@@ -37,9 +37,7 @@ public static class PointExtentions
         double m = point.M.HasValue ? point.M.Value : double.NaN;
 
         CoordinateZM coordinate = new(point.X, point.Y, z, m);
-        var point1 = factory.CreatePoint(coordinate);
-
-        return point1;
+        return factory.CreatePoint(coordinate);
     }
 
     /// <summary>
@@ -166,23 +164,21 @@ public static class PointExtentions
         {
             // The cast throws InvalidCastException if the WKB holds a geometry of another kind
             // than the one requested.
-            var geometry2 = (NetTopologySuite.Geometries.Point)reader.Read(wkb);
-            geometry2.SRID = srid;
-            var geometry3 = (T)(object)geometry2.ToPoint();
-
-            return geometry3;
+            var point = (NetTopologySuite.Geometries.Point)reader.Read(wkb);
+            point.SRID = srid;
+            return (T)(object)point.ToPoint();
         }
         else if (typeof(T) == typeof(Polygon))
         {
-            var geometry2 = (NetTopologySuite.Geometries.Polygon)reader.Read(wkb);
-            geometry2.SRID = srid;
-            return (T)(object)geometry2.ToPolygon();
+            var polygon = (NetTopologySuite.Geometries.Polygon)reader.Read(wkb);
+            polygon.SRID = srid;
+            return (T)(object)polygon.ToPolygon();
         }
         else if (typeof(T) == typeof(LineString))
         {
-            var geometry2 = (NetTopologySuite.Geometries.LineString)reader.Read(wkb);
-            geometry2.SRID = srid;
-            return (T)(object)geometry2.ToLineString();
+            var lineString = (NetTopologySuite.Geometries.LineString)reader.Read(wkb);
+            lineString.SRID = srid;
+            return (T)(object)lineString.ToLineString();
         }
 
         // For any T other than Point, Polygon or LineString, the bytes are read for the SRID and

@@ -49,9 +49,7 @@ public static class GeometryExtentions
             throw new ArgumentException("Geometry must have at least 3 coordinates to form a polygon.", nameof(geometry));
         }
 
-        var pointsList = geometry.Coordinates.Select(c => new System.Point(c.X, c.Y, c.Z, c.M));
-
-        var points = pointsList.ToList();
+        var points = geometry.Coordinates.Select(c => new System.Point(c.X, c.Y, c.Z, c.M)).ToList();
         var first = points.First();
         var last = points.Last();
 
@@ -67,13 +65,13 @@ public static class GeometryExtentions
             points.Remove(last);
         }
 
-        var fences = new System.Polygon();
+        var polygon = new System.Polygon();
         foreach (var item in points)
         {
-            fences.Add(item);
+            polygon.Add(item);
         }
 
-        return fences;
+        return polygon;
     }
 
     /// <summary>
@@ -89,14 +87,14 @@ public static class GeometryExtentions
             throw new ArgumentNullException(nameof(geometry), "Geometry cannot be null.");
         }
 
-        var pointsList = geometry.Coordinates.Select(c => new System.Point(c.X, c.Y, c.Z, c.M));
-        System.LineString fences = [];
-        foreach (var item in pointsList)
+        var points = geometry.Coordinates.Select(c => new System.Point(c.X, c.Y, c.Z, c.M));
+        System.LineString lineString = [];
+        foreach (var item in points)
         {
-            fences.Add(item);
+            lineString.Add(item);
         }
 
-        return fences;
+        return lineString;
     }
 
     /// <summary>
