@@ -98,8 +98,7 @@ public static class Bits
         {
             if (bits[i])
             {
-                long p = (long)(ulong)BigInteger.Pow(base2Pow, (bits.Length - i - 1));
-                result += p;
+                result += (long)(ulong)BigInteger.Pow(base2Pow, bits.Length - i - 1);
             }
         }
 
