@@ -1,11 +1,8 @@
-using System.Reflection;
-
 namespace System;
 
 /// <summary>
 /// 围栏点集合类，继承自 List<Point>，并提供额外的方法。
 /// </summary>
-[DefaultMember("Item")]
 public class PointCollection : List<Point>, IGeometry, RenneVik.IEntity
 {
     /// <summary>
