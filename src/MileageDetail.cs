@@ -1,6 +1,5 @@
 using System;
 using System.Text.Json.Serialization;
-using RenneVik.Earthwork.Gps51;
 
 namespace RenneVik.Earthwork.Gps51;
 

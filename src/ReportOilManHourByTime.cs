@@ -1,5 +1,4 @@
 using System.Text.Json.Serialization;
-using RenneVik.Earthwork.Gps51;
 
 namespace RenneVik.Earthwork.Gps51;
 

@@ -1,11 +1,4 @@
-using System.ComponentModel.DataAnnotations;
-using System.Net.Http;
-using System.Text.Json;
-using System.Text.Json.Nodes;
 using System.Text.Json.Serialization;
-using RenneVik.Earthwork.Gps51;
-using NetTopologySuite.Algorithm;
-using Newtonsoft.Json;
 
 namespace RenneVik.Earthwork.Gps51
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Buffers.Binary;
-using RenneVik.Earthwork.Gps51;
 
 namespace NetTopologySuite.Geometries;
 
